@@ -180,6 +180,11 @@ public class ApiClass_ : MonoBehaviour {
 	
 	
 	void Start () {
+		if (Application.internetReachability != NetworkReachability.NotReachable){
+			PlayerPrefs.SetString("netStatus_", "NetVerified");
+		}else{
+			PlayerPrefs.SetString("netStatus_", "NetNotVerified");
+		}
 	}
 	
     public void startFake()

@@ -8,7 +8,7 @@ public class Customization : MonoBehaviour {
 
 
 	void Start () {
-	
+		StartOutfitControl();
 	}
 
 	void Update () {

@@ -7,6 +7,7 @@ public class HeadCollider : MonoBehaviour {
     {
         if (col.collider.tag == tag)
         {
+            GetComponentInParent<PlayerScript>().PunchArrived();
         }
     }
 }

@@ -8,7 +8,7 @@ public class adsManager : MonoBehaviour {
 	private InterstitialAd interstitial;
 	private string INTERSTITIAL_ID = "ca-app-pub-0000000000000000/0000000000";
 	void Start(){
-
+		getadid();
 	}
 
 
