@@ -57,8 +57,12 @@ namespace UnityEngine {
 			return c;
 		}
 
-		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-		public T[] GetComponents<T>() => components.OfType<T>().ToArray();
+		// As in Unity, a destroyed object's parts can no longer be reached.
+		public T GetComponent<T>() => GetComponents<T>().FirstOrDefault();
+
+		public T[] GetComponents<T>() => destroyed
+			? throw new MissingReferenceException($"The object of type 'GameObject' has been destroyed but you are still trying to access it ({name}).")
+			: components.OfType<T>().ToArray();
 
 		public T GetComponentInParent<T>() {
 			for (var t = transform; t != null; t = t.parent) {
@@ -66,6 +70,11 @@ namespace UnityEngine {
 				if (c != null) return c;
 			}
 			return default;
+		}
+	}
+
+	public class MissingReferenceException : Exception {
+		public MissingReferenceException(string message) : base(message) {
 		}
 	}
 
