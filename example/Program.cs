@@ -65,12 +65,7 @@ public static class Program {
 		var target = go.GetComponents<MonoBehaviour>().Select(c => (c, m: c.GetType().GetMethod(method, Type.EmptyTypes)))
 			.FirstOrDefault(x => x.m != null && x.m.IsPublic);
 		if (target.m == null) throw new ArgumentException($"no public {method} on {go.name}");
-		try {
-			target.m.Invoke(target.c, null);
-		}
-		catch (TargetInvocationException e) {
-			UnityEngine.Debug.LogException(e.InnerException);
-		}
+		Engine.Invoke(target.c, target.m, null);
 	}
 
 	static void Look(GameObject go) {

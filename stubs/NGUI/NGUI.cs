@@ -2,12 +2,14 @@
 // player would see prints one line on standard output, `<object>: <what>`, only when it changes.
 // A tween reaches its end value at once.
 using System;
+using System.Globalization;
 using UnityEngine;
 
 public class UIWidget : MonoBehaviour {
 	Color widgetColor = new Color(1f, 1f, 1f, 1f);
 
 	internal static void Show(GameObject go, string what) => Console.WriteLine(go.name + ": " + what);
+	internal static string Number(float f) => f.ToString(CultureInfo.InvariantCulture);
 
 	public Color color {
 		get => widgetColor;
@@ -20,7 +22,7 @@ public class UIWidget : MonoBehaviour {
 	public float alpha {
 		get => widgetColor.a;
 		set {
-			if (value != widgetColor.a) Show(gameObject, "alpha " + new Vector2(value, 0f).x);
+			if (value != widgetColor.a) Show(gameObject, "alpha " + Number(value));
 			widgetColor.a = value;
 		}
 	}
@@ -78,7 +80,7 @@ public class TweenAlpha : UITweener {
 		var tween = On<TweenAlpha>(go);
 		var widget = go.GetComponent<UIWidget>();
 		if (widget != null) widget.alpha = alpha;
-		else if (tween.value != alpha) UIWidget.Show(go, "alpha " + new Vector2(alpha, 0f).x);
+		else if (tween.value != alpha) UIWidget.Show(go, "alpha " + UIWidget.Number(alpha));
 		tween.value = alpha;
 		return tween;
 	}
