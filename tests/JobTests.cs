@@ -299,9 +299,9 @@ public class OnlineJobTests : Game {
 		Do("click ApiClass startFake", "wait 6");
 		Assert.Equal(1f, Alpha("RegisterScreen"));
 		Assert.Equal(1f, Alpha("connecttedServerLabel"));
-		Assert.False(Get<ApiClass_>("ApiClass").okButtonGreen.activeSelf);
+		Assert.False(Get<ApiClass_>("ApiClass").okButtonGreen.activeInHierarchy);
 		Do("type nicknameField Player" + FreePort(), "wait 0.1");
-		Assert.True(Get<ApiClass_>("ApiClass").okButtonGreen.activeSelf);
+		Assert.True(Get<ApiClass_>("ApiClass").okButtonGreen.activeInHierarchy);
 		Do("click ApiClass tryRegisterUsername", "wait 8");
 		Assert.Equal("SUCCEED", Text("validLabel"));
 		Assert.Equal(0f, Alpha("RegisterScreen"));

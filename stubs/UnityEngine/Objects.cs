@@ -31,7 +31,6 @@ namespace UnityEngine {
 		public string tag = "Untagged";
 		public Transform transform { get; }
 		public GameObject gameObject => this;
-		public bool activeSelf => active;
 		public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
 		public GameObject(string name) {

@@ -104,7 +104,6 @@ namespace UnityEngine {
 
 		public string text { get; } = "";
 		public string error { get; }
-		public bool isDone => true;
 
 		internal static string Server => Environment.GetEnvironmentVariable("WWW_SERVER") is string s && s != "" ? s : null;
 

@@ -39,12 +39,9 @@ namespace UnityEngine {
 	}
 
 	public struct Bounds {
-		public Vector3 center, extents;
+		public Vector3 extents;
 
-		public Bounds(Vector3 center, Vector3 size) {
-			this.center = center;
-			extents = size / 2f;
-		}
+		public Bounds(Vector3 center, Vector3 size) => extents = size / 2f;
 	}
 
 	public static class Mathf {
