@@ -33,6 +33,7 @@ public static class Level0 {
 		foreach (var n in names.Split(' ')) With<UILabel>(n).text = text;
 	}
 
+	// Objects with a collider; a null tag tags each with its own name.
 	static void Solid(string names, string tag = "Untagged", bool trigger = false) {
 		foreach (var n in names.Split(' ')) With<Collider2D>(n, null, tag ?? n).isTrigger = trigger;
 	}
