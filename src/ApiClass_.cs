@@ -261,7 +261,14 @@ public class ApiClass_ : MonoBehaviour {
 				
 			}else{
 				print("giris yaparken sorun oldu");
+				StopCoroutine("connectLabelChanger");
+				TweenAlpha.Begin(GameObject.Find("ConnectingToserver"),0.3f,0f);
+				GameObject.Find("MainObj").GetComponent<MainScript>().firstconnectionErrorFirstIn();
 			}
+		}else{
+			StopCoroutine("connectLabelChanger");
+			TweenAlpha.Begin(GameObject.Find("ConnectingToserver"),0.3f,0f);
+			GameObject.Find("MainObj").GetComponent<MainScript>().firstconnectionErrorFirstIn();
 		}
 	}
 	
@@ -288,12 +295,17 @@ public class ApiClass_ : MonoBehaviour {
 				
 				}else{
 				print("kayıt olurken sorun oldu");
+				StopCoroutine("checkingnum");
 				validLabel.GetComponent<UILabel>().text = "ERROR";
 				TweenColor.Begin(GameObject.Find("statusregLabel_"),0.1f,new Vector4(1f,0f,0f,1f));
 				GameObject.Find("statusregLabel_").gameObject.GetComponent<UILabel>().text= "This username has already taken. Enter a different username.";
 				permissionFlag = true;
 				GameObject.Find("MainObj").GetComponent<MainScript>().connectionErrorFirstIn();
 			}
+		}else{
+			StopCoroutine("checkingnum");
+			validLabel.GetComponent<UILabel>().text = "ERROR";
+			permissionFlag = true;
 		}
 	}
 	
@@ -424,6 +436,7 @@ public class ApiClass_ : MonoBehaviour {
 			rng.GetBytes(buffer);
 			value = BitConverter.ToUInt32(buffer, 0);
 		} while (value >= limit);
+		rng.Dispose();
 		return (int)(minInclusive + value % range);
 	}
 	
@@ -432,6 +445,7 @@ public class ApiClass_ : MonoBehaviour {
 		MD5 md5 = MD5.Create();
 		byte[] hashBytes;
 		hashBytes = md5.ComputeHash(UTF8Encoding.Default.GetBytes(s));
+		md5.Dispose();
 		StringBuilder builder = new StringBuilder();
 		
 		for (int i = 0; i < hashBytes.Length; i++)

@@ -302,6 +302,10 @@ public class OnlineJobTests : Game {
 		Assert.False(Get<ApiClass_>("ApiClass").okButtonGreen.activeInHierarchy);
 		Do("type nicknameField Player" + FreePort(), "wait 0.1");
 		Assert.True(Get<ApiClass_>("ApiClass").okButtonGreen.activeInHierarchy);
+		System.Environment.SetEnvironmentVariable("WWW_SERVER", "127.0.0.1:" + FreePort());
+		Do("click ApiClass tryRegisterUsername", "wait 8");
+		Assert.Equal("ERROR", Text("validLabel"));
+		System.Environment.SetEnvironmentVariable("WWW_SERVER", Server);
 		Do("click ApiClass tryRegisterUsername", "wait 8");
 		Assert.Equal("SUCCEED", Text("validLabel"));
 		Assert.Equal(0f, Alpha("RegisterScreen"));

@@ -195,9 +195,16 @@ public class NetworkRuleTests : Game {
 	}
 
 	[Fact]
-	public void AdServerOutOfReach_KeepsTheDefaultAdUnit() {
+	public void ServerOutOfReach_ShowsTheFirstNetworkErrorAndKeepsTheDefaultAdUnit() {
 		Environment.SetEnvironmentVariable("WWW_SERVER", "127.0.0.1:" + FreePort());
 		Launch();
+		Do("click ApiClass startFake", "wait 2");
+		Assert.Equal(1f, Alpha("firstnetworkErrorPanel"));
+		Assert.Equal(0f, Alpha("ConnectingToserver"));
+		Seen();
+		Do("wait 2");
+		Assert.DoesNotContain("CONNECTING", Seen());
+		Do("key Escape");
 		OnePlayerMatch();
 		Do("click MainObj returnMenuinGame");
 		Assert.Contains("interstitial ca-app-pub-0000000000000000/0000000000 shown", Seen());
@@ -212,7 +219,7 @@ public class TakenNicknameTests : Game {
 	[Fact]
 	public void TakenNickname_ShowsTheErrorAndEscapeReloadsTheLevel() {
 		Do("click ApiClass startFake", "wait 6", "type nicknameField Kaptan", "click ApiClass tryRegisterUsername", "wait 8");
-		Assert.Contains("validLabel: text \"ERROR\"", Seen());
+		Assert.Equal("ERROR", Text("validLabel"));
 		Assert.Equal("This username has already taken. Enter a different username.", Text("statusregLabel_"));
 		Assert.Equal(new Color(1f, 0f, 0f, 1f), Get<UILabel>("statusregLabel_").color);
 		Assert.Equal(1f, Alpha("networkErrorPanel"));
