@@ -48,7 +48,10 @@ public class adsManager : MonoBehaviour {
 	public void requestIntAd(){
 
 		// A new interstitial is built on every call, using whatever INTERSTITIAL_ID holds at that
-		// moment.
+		// moment. The previous one is destroyed first.
+		if (interstitial != null) {
+			interstitial.Destroy();
+		}
 		interstitial = new InterstitialAd(INTERSTITIAL_ID);
 		AdRequest IntRequest = new AdRequest.Builder().Build();
 		interstitial.LoadAd(IntRequest);

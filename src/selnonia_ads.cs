@@ -31,9 +31,9 @@ public class selnonia_ads : MonoBehaviour {
 	}
 
 	public void linkOpeningOnStore(){
-		Application.OpenURL("market://details?id=" + adsStoreURL + "/");
+		Application.OpenURL("market://details?id=" + adsStoreURL);
 		print("link aciliyor");
-		Debug.Log("market://details?id=" + adsStoreURL + "/");
+		Debug.Log("market://details?id=" + adsStoreURL);
 		StopCoroutine("reklamAc");
 		StartCoroutine("reklamKapa");
 	}
@@ -70,6 +70,10 @@ public class selnonia_ads : MonoBehaviour {
 	/// </summary>
 	IEnumerator getAllAdsDataRoutin(WWW adsList) {
 		yield return adsList;
+		if (adsList.error != null) {
+			print ("fail");
+			yield break;
+		}
 		
 		JsonData data = JsonMapper.ToObject (adsList.text);
 		if (data.IsObject) {

@@ -341,7 +341,7 @@ public class OnlineJobTests : Game {
 		Assert.Equal("landscape.png", Get<UITexture>("AdsUnitInGame").mainTexture.name);
 		Assert.Equal(1, Get<UITexture>("AdsUnitInGame").mainTexture.width);
 		Do("click PluginDeposu linkOpeningOnStore");
-		Assert.Contains("open market://details?id=com.example.dunkstreet/", Seen());
+		Assert.Contains("open market://details?id=com.example.dunkstreet\n", Seen());
 		Assert.Equal(0f, Alpha("AdsUnitInGamePanel"));
 		OnePlayerMatch();
 		Do("click MainObj returnMenuinGame");

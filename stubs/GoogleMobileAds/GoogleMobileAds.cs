@@ -22,5 +22,6 @@ namespace GoogleMobileAds.Api {
 		public void LoadAd(AdRequest request) => loaded = true;
 		public bool IsLoaded() => loaded;
 		public void Show() => Console.WriteLine($"interstitial {adUnitId} shown");
+		public void Destroy() => loaded = false;
 	}
 }
