@@ -130,6 +130,7 @@ public class MainMenuScript : MonoBehaviour {
     }
     public void penaltyMode()
     {
+        resetTutorial();
         TweenAlpha.Begin(GameObject.Find("MainMenuButtonsPanel"), 0.1f, 0);
 
         GameObject.Find("MainObj").gameObject.GetComponent<MainScript>().penaltyMode_oneButtonIn();
@@ -139,6 +140,7 @@ public class MainMenuScript : MonoBehaviour {
     }
     public void turnToMainMenu()
     {
+        tutorialBasla();
         TweenAlpha.Begin(GameObject.Find("MainMenuButtonsPanel"), 0.1f, 1);
         GameObject.Find("MainObj").gameObject.GetComponent<MainScript>()._1player = false;
         GameObject.Find("MainObj").gameObject.GetComponent<MainScript>()._2players = false;
