@@ -123,6 +123,12 @@ public class ApiClass_ : MonoBehaviour {
 		}
 	}
 	
+	void connectFailed(){
+		StopCoroutine("connectLabelChanger");
+		TweenAlpha.Begin(GameObject.Find("ConnectingToserver"),0.3f,0f);
+		GameObject.Find("MainObj").GetComponent<MainScript>().firstconnectionErrorFirstIn();
+	}
+	
 	void regButtonEnabled(){
 		okButtonRed.SetActive(false);
 		okButtonGreen.SetActive(true);
@@ -261,14 +267,10 @@ public class ApiClass_ : MonoBehaviour {
 				
 			}else{
 				print("giris yaparken sorun oldu");
-				StopCoroutine("connectLabelChanger");
-				TweenAlpha.Begin(GameObject.Find("ConnectingToserver"),0.3f,0f);
-				GameObject.Find("MainObj").GetComponent<MainScript>().firstconnectionErrorFirstIn();
+				connectFailed();
 			}
 		}else{
-			StopCoroutine("connectLabelChanger");
-			TweenAlpha.Begin(GameObject.Find("ConnectingToserver"),0.3f,0f);
-			GameObject.Find("MainObj").GetComponent<MainScript>().firstconnectionErrorFirstIn();
+			connectFailed();
 		}
 	}
 	
