@@ -46,8 +46,8 @@ public class goalScript : MonoBehaviour {
 		t8.Kill();
 
 		// Fades both squares to fully transparent over 0.1 seconds.
-		GameObject.Find("pixel_square_Red").GetComponent<SpriteRenderer>().DOColor(new Vector4 (0.93333334f,0.0627451f,0.11764706f,0f),0.1f);
-		GameObject.Find ("pixel_square_Blue").GetComponent<SpriteRenderer> ().DOColor (new Vector4 (0.93333334f, 0.0627451f, 0.11764706f, 0f), 0.1f);
+		GameObject.Find("pixel_square_Red").GetComponent<SpriteRenderer>().DOColor(hotColor1,0.1f);
+		GameObject.Find ("pixel_square_Blue").GetComponent<SpriteRenderer> ().DOColor (hotColor1, 0.1f);
 
 
 
