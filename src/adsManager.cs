@@ -29,8 +29,7 @@ public class adsManager : MonoBehaviour {
 			// Only replies shorter than 50 characters are parsed. A longer reply keeps the current
 			// ID. The first JSON element becomes the ad unit ID.
 			if(www.text.Length < 50){
-				string name = www.text;
-				JsonData data = JsonMapper.ToObject(name);
+				JsonData data = JsonMapper.ToObject(www.text);
 				INTERSTITIAL_ID = data[0].ToString();
 
 

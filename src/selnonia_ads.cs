@@ -42,7 +42,6 @@ public class selnonia_ads : MonoBehaviour {
 
 
 	void getAllAdsData() {
-		WWWForm form = new WWWForm ();
 		WWW get = new WWW("https://www.selnonia.com/export.php?oyun_reklam&game=Basketball_Physics_2D&device=android");
 		StartCoroutine (getAllAdsDataRoutin (get));
 	}

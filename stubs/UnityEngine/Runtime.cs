@@ -94,9 +94,6 @@ namespace UnityEngine {
 	public class WaitForEndOfFrame {
 	}
 
-	public class WWWForm {
-	}
-
 	public class WWW {
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(5) };
 		readonly byte[] bytes = new byte[0];
